@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class setcoin : MonoBehaviour {
+
+	public Text cointext;
+	/// <summary>
+	/// This field is never read in the shown code; the text displays coincontroller.coinAmount.
+	/// </summary>
+	public static int coinAmount;
+	// Use this for initialization
+	void Start () {
+		coincontroller.coinAmount = PlayerPrefs.GetInt ("money");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		cointext.text = coincontroller.coinAmount.ToString();
+	}
+}
