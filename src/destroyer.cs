@@ -100,7 +100,7 @@ public class destroyer : MonoBehaviour
 	}
 	public void replay()
 	{
-		player.stop = false; 
+		ApplicatorListener.stop = false; 
          // The catch score is added to the saved money total before play restarts.
          coincontroller.coinAmount +=ApplicatorListener.Counter;
         PlayerPrefs.SetInt("money", coincontroller.coinAmount);

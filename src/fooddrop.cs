@@ -28,8 +28,8 @@ public  GameObject folder;
 IEnumerator waitSpawner()
 {yield return new WaitForSeconds(startWait);
     
-// Spawning stops once player.stop is set, after finishing the current wait.
-while (!player.stop)
+// Spawning stops once ApplicatorListener.stop is set, after finishing the current wait.
+while (!ApplicatorListener.stop)
 {
        // The upper bound is exclusive, so indexes 0 to 13 are used; food needs at least 14
        // entries.
