@@ -110,6 +110,7 @@ public class destroyer : MonoBehaviour
 	
 	public void home()
 	{
+		ApplicatorListener.stop = false; 
 		Screen.SetResolution(960, 640, true);
 		miniGame = true;
 		coincontroller.coinAmount +=ApplicatorListener.Counter;

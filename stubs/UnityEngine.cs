@@ -76,6 +76,7 @@ namespace UnityEngine
         }
 
         public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
+        public Component AddComponent(Type type) => Add((Component)Activator.CreateInstance(type));
 
         internal Component Add(Component c)
         {
