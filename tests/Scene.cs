@@ -17,6 +17,7 @@ static class Scene
     {
         Engine.NewScene();
         PlayerPrefs.DeleteAll();
+        ConsoliAds.Instance.requested = 0;
         Screen.SetResolution(640, 960, true);
         camera = Make("Main Camera").AddComponent<Camera>();
         camera.tag = "MainCamera";
