@@ -8,9 +8,9 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
-    static GameObject Make(string name, GameObject parent = null, bool active = true)
+    public static GameObject Make(string name, GameObject parent = null, bool active = true)
     {
         var o = new GameObject(name);
         o.transform.SetParent(parent?.transform);
@@ -71,7 +71,7 @@ static class Program
     }
 
     /// <summary>The prefab "GameObject (1)": spawner, catcher, floor and game-over panel.</summary>
-    static GameObject FoodCatch()
+    public static GameObject FoodCatch()
     {
         var game = Make("GameObject (1)");
         var floor = Make("floor", game);
@@ -117,7 +117,7 @@ static class Program
         GameObject catcher = GameObject.Find("catcher");
         Transform folder = GameObject.Find("folder").transform;
         Collider2D floor = GameObject.Find("floor").GetComponent<Collider2D>();
-        string seen = "";
+        string seen = "", contact = "started";
         for (int frame = 0; catcher != null && frame < 4000; frame++)
         {
             Engine.Step(dt);
@@ -128,9 +128,15 @@ static class Program
                 Vector3 p = item.position;
                 item.position = new Vector3(p.x, p.y - 4 * dt);
                 if (p.y > -2.5f && item.position.y <= -2.5f && catcher != null && Math.Abs(p.x - catcher.transform.position.x) < 0.8f)
+                {
+                    contact = "caught " + item.name;
                     catcher.SendMessage("OnCollisionEnter2D", new Collision2D(item.gameObject));
+                }
                 else if (p.y > -5 && item.position.y <= -5)
+                {
+                    contact = item.name + " reached the floor";
                     item.gameObject.SendMessage("OnTriggerEnter2D", floor);
+                }
                 else if (item.position.y > -2.5f && (lowest == null || item.position.y < lowest.position.y)
                          && (item.name != "waste(Clone)" || ApplicatorListener.Counter >= 3))
                     lowest = item;
@@ -142,9 +148,9 @@ static class Program
                 Input.mousePosition = new Vector3(320 + x * 96, 100);
                 catcher.GetComponent<ApplicatorListener>().OnDrag(new PointerEventData());
             }
-            string now = GameObject.Find("score").GetComponent<Text>().text + " " + GameObject.Find("missed").GetComponent<Text>().text;
+            string now = $"score {GameObject.Find("score").GetComponent<Text>().text}, missed {GameObject.Find("missed").GetComponent<Text>().text}";
             if (now != seen)
-                Console.WriteLine($"   t={Time.time:F2}s score {now}, catcher at x {(catcher ? catcher.transform.position.x : 0):F2}");
+                Console.WriteLine($"   t={Time.time:F2}s {contact}: {now}, {folder.childCount} food falling, catcher {(catcher ? "at x " + catcher.transform.position.x.ToString("F2") : "removed")}");
             seen = now;
         }
         Engine.Step(dt);

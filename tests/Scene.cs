@@ -18,6 +18,7 @@ static class Scene
         Engine.NewScene();
         PlayerPrefs.DeleteAll();
         ConsoliAds.Instance.requested = 0;
+        destroyer.replybool = cake.replycakejump = gamemanager.replyfreefall = CameraFellow2.replycloudjump = false;
         Screen.SetResolution(640, 960, true);
         camera = Make("Main Camera").AddComponent<Camera>();
         camera.tag = "MainCamera";
@@ -25,13 +26,7 @@ static class Scene
         camera.transform.position = new Vector3(0, 0, -10);
     }
 
-    public static GameObject Make(string name, GameObject parent = null, bool active = true)
-    {
-        var o = new GameObject(name);
-        o.transform.SetParent(parent?.transform);
-        o.SetActive(active);
-        return o;
-    }
+    public static GameObject Make(string name, GameObject parent = null, bool active = true) => Program.Make(name, parent, active);
 
     /// <summary>
     /// The script on a new object with the given components; each public field left empty gets an
