@@ -1,16 +1,15 @@
 // Stand-in for Unity's UI, event, scene and ads modules (see UnityEngine.cs): the members the scripts
 // in src/ use. Nothing is drawn; pointer events are delivered by the caller.
-using System;
-using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace UnityEngine.Events
 {
+    /// <summary>Nothing in src/ adds a listener, so Invoke has none to call.</summary>
     public class UnityEvent
     {
-        readonly List<Action> listeners = new List<Action>();
-        public void AddListener(Action call) => listeners.Add(call);
-        public void Invoke() => listeners.ForEach(call => call());
+        public void Invoke()
+        {
+        }
     }
 }
 

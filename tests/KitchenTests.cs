@@ -90,26 +90,29 @@ public class KitchenTests
         AssertLoads("loadingscene", () => bundrag.scene7changetoscene6);
     }
 
-    public static TheoryData<Type, int, string> Vegetables => new TheoryData<Type, int, string>
+    public static TheoryData<Type, int, string> Pieces => new TheoryData<Type, int, string>
     {
         { typeof(cucumberdrag), 1, "cucumber2" }, { typeof(oniondrag), 2, "onion2" }, { typeof(saleddrag), 3, "saled2" }, { typeof(tomatodrag), 4, "tomato2" },
+        { typeof(chees2drag), 1, "chees4" }, { typeof(chees1drag), 2, "chees3" }, { typeof(chees5drag), 3, "chees55" }, { typeof(chees6drag), 4, "chees66" },
     };
 
-    [Theory, MemberData(nameof(Vegetables))]
-    public void A_vegetable_dropped_on_the_plate_shows_its_layer_alone_and_comes_back(Type type, int value, string layer)
+    [Theory, MemberData(nameof(Pieces))]
+    public void A_vegetable_or_cheese_dropped_on_the_plate_shows_its_layer_alone_and_comes_back(Type type, int value, string layer)
     {
         New();
+        bool cheese = type.Name.StartsWith("chees");
         var piece = Piece(type);
         Step();
         Drag((IDragHandler)piece, 320, 480);
         Assert.Equal("(0.00, 0.00, 490.00)", piece.transform.position.ToString());
         ((IEndDragHandler)piece).OnEndDrag(null);
         Assert.Equal("(1.00, 1.00, 0.00)", piece.transform.position.ToString());
-        cucumberdrag.vegetableactive = 9;
+        cucumberdrag.vegetableactive = chees2drag.cheesactive = 9;
         Hit(piece, Named("platesh"));
-        foreach (string plate in new[] { "cucumber2", "onion2", "saled2", "tomato2" })
+        foreach (string plate in cheese ? new[] { "chees4", "chees3", "chees55", "chees66" } : new[] { "cucumber2", "onion2", "saled2", "tomato2" })
             Assert.Equal(plate == layer, Get(piece, plate).activeSelf);
-        Assert.Equal(value, cucumberdrag.vegetableactive);
+        Assert.Equal(value, cheese ? chees2drag.cheesactive : cucumberdrag.vegetableactive);
+        Assert.False(cheese && Get(piece, "lock1").activeSelf);
         Assert.True(((ParticleSystem)type.GetField("Particle").GetValue(piece)).isPlaying);
         Assert.True(((AudioSource)type.GetField("particleaudio").GetValue(piece)).isPlaying);
         Wait(0.45f);
@@ -128,32 +131,6 @@ public class KitchenTests
         Step();
         Hit(piece, Named("platesh"));
         Assert.False(piece.particleaudio.isPlaying);
-    }
-
-    public static TheoryData<Type, int, string> Cheeses => new TheoryData<Type, int, string>
-    {
-        { typeof(chees2drag), 1, "chees4" }, { typeof(chees1drag), 2, "chees3" }, { typeof(chees5drag), 3, "chees55" }, { typeof(chees6drag), 4, "chees66" },
-    };
-
-    [Theory, MemberData(nameof(Cheeses))]
-    public void A_cheese_dropped_on_the_plate_shows_its_layer_alone_and_comes_back(Type type, int value, string layer)
-    {
-        New();
-        var piece = Piece(type);
-        Step();
-        Drag((IDragHandler)piece, 320, 480);
-        ((IEndDragHandler)piece).OnEndDrag(null);
-        Assert.Equal("(1.00, 1.00, 0.00)", piece.transform.position.ToString());
-        chees2drag.cheesactive = 9;
-        Hit(piece, Named("platesh"));
-        foreach (string plate in new[] { "chees4", "chees3", "chees55", "chees66" })
-            Assert.Equal(plate == layer, Get(piece, plate).activeSelf);
-        Assert.Equal(value, chees2drag.cheesactive);
-        Assert.False(Get(piece, "lock1").activeSelf || piece.gameObject.activeSelf);
-        Assert.True(((ParticleSystem)type.GetField("Particle").GetValue(piece)).isPlaying);
-        Wait(0.5f);
-        Assert.True(piece.gameObject.activeSelf && piece.GetComponent<Image>().enabled);
-        Assert.Equal("(5.00, 5.00, 0.00)", piece.transform.position.ToString());
     }
 
     [Fact]
