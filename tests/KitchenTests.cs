@@ -10,7 +10,7 @@ public class KitchenTests
 {
     static MonoBehaviour Piece(Type type)
     {
-        var piece = (MonoBehaviour)typeof(Scene).GetMethod("Script").MakeGenericMethod(type).Invoke(null, new object[] { "piece", new[] { typeof(Image) } });
+        MonoBehaviour piece = Script(type, "piece", typeof(Image));
         piece.transform.position = new Vector3(1, 1);
         ((GameObject)type.GetField("juiceStartPosition").GetValue(piece)).transform.position = new Vector3(5, 5);
         return piece;

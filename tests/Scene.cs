@@ -32,12 +32,14 @@ static class Scene
     /// The script on a new object with the given components; each public field left empty gets an
     /// object named after it, carrying the field's component type when it is one.
     /// </summary>
-    public static T Script<T>(string name, params Type[] parts) where T : MonoBehaviour, new()
+    public static T Script<T>(string name, params Type[] parts) where T : MonoBehaviour => (T)Script(typeof(T), name, parts);
+
+    public static MonoBehaviour Script(Type type, string name, params Type[] parts)
     {
         GameObject o = Make(name);
         foreach (Type part in parts) o.AddComponent(part);
-        T script = o.AddComponent<T>();
-        foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+        var script = (MonoBehaviour)o.AddComponent(type);
+        foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
             if (f.GetValue(script) != null) continue;
             if (f.FieldType == typeof(GameObject)) f.SetValue(script, Make(f.Name));
@@ -47,12 +49,7 @@ static class Scene
         return script;
     }
 
-    public static GameObject Prefab(string name, params Type[] parts)
-    {
-        GameObject o = Make(name);
-        foreach (Type part in parts) o.AddComponent(part);
-        return Engine.Prefab(o);
-    }
+    public static GameObject Prefab(string name) => Engine.Prefab(Make(name));
 
     /// <summary>Steps frames of dt seconds; no script may have thrown.</summary>
     public static void Step(int frames = 1, float dt = 0.02f)

@@ -11,7 +11,7 @@ public class ShopTests
 
     static MonoBehaviour Shop(Type type)
     {
-        var shop = (MonoBehaviour)typeof(Scene).GetMethod("Script").MakeGenericMethod(type).Invoke(null, new object[] { "shop", new Type[0] });
+        MonoBehaviour shop = Script(type, "shop");
         Get(shop, "miniGameConvas").AddComponent<Canvas>();
         type.GetField("MiniGame").SetValue(shop, Array.ConvertAll(games, name => Prefab(name)));
         return shop;
