@@ -289,7 +289,7 @@ namespace UnityEngine
             destroying.Clear();
         }
 
-        internal static bool InScene(GameObject o) => !o.destroyed && !o.prefab && objects.Contains(o);
+        internal static bool InScene(GameObject o) => !o.destroyed && !o.prefab;
 
         static bool Runs(Component c) => InScene(c.gameObject) && c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled);
 
