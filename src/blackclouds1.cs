@@ -5,7 +5,7 @@ public class blackclouds1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-		Screen.SetResolution(960, 640, true); 
+		Screen.SetResolution(640, 960, true); 
 	}
 
     // Update is called once per frame

@@ -67,6 +67,7 @@ public class bundrag : MonoBehaviour, IDragHandler, IEndDragHandler
         
         if(other.gameObject.name == "platesh")
         {
+            Onecollide = true;
             bun3.SetActive(true);
             nextbotton.SetActive(true);
             bun2.SetActive(false);

@@ -33,7 +33,8 @@ public class player1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {   
-	// Looked up by name every frame; the eyes follow the first object found named coins.
+	// Looked up by name every frame; the eyes follow the first object found named coins, and rest
+	// once none is left.
 	GameObject coins = GameObject.Find("coins"); 
 	
 	  // Tilting the device steers sideways; x is clamped to plus or minus 2.2, and that clamp also
@@ -46,6 +47,8 @@ public class player1 : MonoBehaviour
 	
 	////pupil
 	
+	if (coins != null)
+	{
 	Vector3 diff = coins.transform.position - eye1.transform.position;
 	// Keeps each pupil within eyeRadius of its eye centre while pointing at the coin.
 	diff = Vector3.ClampMagnitude(diff, eyeRadius);
@@ -56,16 +59,17 @@ public class player1 : MonoBehaviour
 	diff2 = Vector3.ClampMagnitude(diff2, eyeRadius);
 	Vector3 target2 = eye2.transform.position + diff2;
 	pupil2.transform.position = target2;
+	}
 
 	coinsText.text = coinsCounter.ToString();
 	cloudhitText.text = hit + "/5";
 	blackcloudhitText.text = blackhit + "/2";
 	// The run ends on 5 hits by white clouds or 2 by black ones, matching the /5 and /2 labels.
-	if ( hit == 5)
+	if ( hit >= 5)
 	{Destroy(gameObject);
 	gameoverpanel.SetActive(true);
 	}
-	if(blackhit == 2)
+	if(blackhit >= 2)
 	{Destroy(gameObject);
 	gameoverpanel.SetActive(true);
 	}

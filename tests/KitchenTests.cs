@@ -82,6 +82,7 @@ public class KitchenTests
         Assert.False(bun.bun2.activeSelf || bun.plate2shadow.activeSelf);
         bun.OnEndDrag(null);
         Assert.Equal("(1.00, 2.00, 3.00)", bun.transform.position.ToString());
+        Assert.False(bun.GetComponent<Image>().enabled);
         bundrag.scene7changetoscene8 = bundrag.scene7changetoscene6 = false;
         bun.onclick1();
         Assert.Equal(3, ConsoliAds.Instance.requested);

@@ -205,6 +205,21 @@ public class MiniGameTests
         Assert.True(player.gameoverpanel.activeSelf);
     }
 
+    [Theory, InlineData("clouds", 6), InlineData("blackclouds", 3)]
+    public void Hits_in_one_frame_end_the_free_fall_once_the_watched_coin_is_taken(string tag, int hits)
+    {
+        player1 player = FreeFall();
+        Step();
+        GameObject coin = GameObject.Find("coins");
+        coin.tag = "coins";
+        Touch(player, coin);
+        Step();
+        for (int i = 0; i < hits; i++) Touch(player, Named("cloud", tag));
+        Step();
+        Assert.Null(GameObject.Find("player"));
+        Assert.True(player.gameoverpanel.activeSelf);
+    }
+
     [Fact]
     public void Gamemanager_resets_the_counters_and_banks_the_coins()
     {
@@ -341,6 +356,7 @@ public class MiniGameTests
         GameObject baby = Named("baby1");
         baby.AddComponent<Rigidbody2D>().velocity = new Vector2(1, 5);
         Step();
+        Assert.Equal((640, 960), (Screen.width, Screen.height));
         Hit(cloud, baby);
         Assert.True(cloud.GetComponent<Animator>().enabled);
         Assert.Equal("(0.00, 0.00)", baby.GetComponent<Rigidbody2D>().velocity.ToString());
