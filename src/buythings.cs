@@ -100,8 +100,7 @@ public class buythings : MonoBehaviour
         {
             // The clone is found by its exact instantiated name. If the prefab is renamed, Find
             // returns null and the old instance is left in the scene.
-            GameObject obj = GameObject.Find("GameObject (1)(Clone)");
-            Destroy(obj);
+            Destroy(GameObject.Find("GameObject (1)(Clone)"));
             Screen.orientation = ScreenOrientation.Portrait;
             // Only MiniGame[0] resets the main camera and rebinds the mini-game canvas. The other
             // mini-games are launched without this step.
@@ -114,8 +113,7 @@ public class buythings : MonoBehaviour
         }
         else if (cake.replycakejump == true)
         {
-            GameObject obj = GameObject.Find("cakejump(Clone)");
-            Destroy(obj);
+            Destroy(GameObject.Find("cakejump(Clone)"));
             Screen.orientation = ScreenOrientation.Portrait;
             Instantiate(MiniGame[1], new Vector3(0, 0, 0), transform.rotation);
             maingamecanvas.SetActive(false);
@@ -123,8 +121,7 @@ public class buythings : MonoBehaviour
         }
         else if (gamemanager.replyfreefall == true)
         {
-            GameObject obj = GameObject.Find("freefall(Clone)");
-            Destroy(obj);
+            Destroy(GameObject.Find("freefall(Clone)"));
             Screen.orientation = ScreenOrientation.Portrait;
             Instantiate(MiniGame[2], new Vector3(0, 0, 0), transform.rotation);
             maingamecanvas.SetActive(false);
@@ -132,8 +129,7 @@ public class buythings : MonoBehaviour
         }
         else if (CameraFellow2.replycloudjump == true)
         {
-            GameObject obj = GameObject.Find("cloudjump(Clone)");
-            Destroy(obj);
+            Destroy(GameObject.Find("cloudjump(Clone)"));
             Screen.orientation = ScreenOrientation.Portrait;
             Instantiate(MiniGame[3], new Vector3(0, 0, 0), transform.rotation);
             maingamecanvas.SetActive(false);
