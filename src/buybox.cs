@@ -62,7 +62,7 @@ public class buybox : MonoBehaviour
             Screen.orientation = ScreenOrientation.Portrait;
             // Only the first mini-game resets the camera to orthographic at z -10 and binds it to
             // the mini-game canvas.
-            Camera.main.GetComponent<Transform>().transform.position = new Vector3(0,0,-10);
+            Camera.main.transform.position = new Vector3(0,0,-10);
             Camera.main.orthographic = true;
             miniGameConvas.GetComponent<Canvas>().worldCamera = Camera.main;
             Instantiate(MiniGame[0], new Vector3(0, 0, 0), this.transform.rotation);
@@ -280,7 +280,7 @@ public class buybox : MonoBehaviour
         // Forces full-screen 640x960 portrait before the mini-game spawns.
         Screen.SetResolution(640, 960, true);
         Screen.orientation = ScreenOrientation.Portrait;
-        Camera.main.GetComponent<Transform>().transform.position = new Vector3(0, 0, -10);
+        Camera.main.transform.position = new Vector3(0, 0, -10);
         Camera.main.orthographic = true;
         miniGameConvas.GetComponent<Canvas>().worldCamera = Camera.main;
         Instantiate(MiniGame[0], new Vector3(0, 0, 0), this.transform.rotation);

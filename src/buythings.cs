@@ -104,7 +104,7 @@ public class buythings : MonoBehaviour
             Screen.orientation = ScreenOrientation.Portrait;
             // Only MiniGame[0] resets the main camera and rebinds the mini-game canvas. The other
             // mini-games are launched without this step.
-            Camera.main.GetComponent<Transform>().transform.position = new Vector3(0, 0, -10);
+            Camera.main.transform.position = new Vector3(0, 0, -10);
             Camera.main.orthographic = true;
             miniGameConvas.GetComponent<Canvas>().worldCamera = Camera.main;
             Instantiate(MiniGame[0], new Vector3(0, 0, 0), transform.rotation);
@@ -532,7 +532,7 @@ public class buythings : MonoBehaviour
 
         Screen.SetResolution(640, 960, true);
         Screen.orientation = ScreenOrientation.Portrait;
-        Camera.main.GetComponent<Transform>().transform.position = new Vector3(0,0,-10);
+        Camera.main.transform.position = new Vector3(0,0,-10);
         Camera.main.orthographic = true;
         miniGameConvas.GetComponent<Canvas>().worldCamera = Camera.main;
         Instantiate(MiniGame[0], new Vector3(0, 0, 0), transform.rotation);

@@ -42,7 +42,7 @@ public class chikenbuy : MonoBehaviour {
 			Screen.orientation = ScreenOrientation.Portrait;
 			// Mini-game 0 needs the camera reset to an orthographic view at z = -10 and the
 			// mini-game canvas bound to it; the other mini-games skip this.
-			Camera.main.GetComponent<Transform>().transform.position=new Vector3(0,0,-10);
+			Camera.main.transform.position=new Vector3(0,0,-10);
 			Camera.main.orthographic=true;
 			miniGameConvas.GetComponent<Canvas> ().worldCamera = Camera.main;
 			Instantiate(MiniGame[0],new Vector3(0,0,0),transform.rotation);
@@ -152,7 +152,7 @@ public class chikenbuy : MonoBehaviour {
 	public void minigameStart(){
 		Screen.SetResolution(640,960,true);
 		Screen.orientation = ScreenOrientation.Portrait;
-		Camera.main.GetComponent<Transform>().transform.position=new Vector3(0,0,-10);
+		Camera.main.transform.position=new Vector3(0,0,-10);
 		Camera.main.orthographic=true;
 		miniGameConvas.GetComponent<Canvas> ().worldCamera = Camera.main;
 		Instantiate(MiniGame[0],new Vector3(0,0,0),transform.rotation);
