@@ -42,9 +42,9 @@ public class bundrag : MonoBehaviour, IDragHandler, IEndDragHandler
         popup.SetActive(false);
          // A z of 500 is the distance from the camera for ScreenToWorldPoint; with z at 0 every
          // point would map to the camera's own position.
-         Vector3 vector3 = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
-        vector3.z = 500;
-        transform.position = Camera.main.ScreenToWorldPoint(vector3);
+         Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
+        mousePos.z = 500;
+        transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         bun2.transform.SetAsLastSibling();
         bunshadow.SetActive(false);
         grid.SetActive(false);

@@ -37,9 +37,9 @@ public class chees1drag : MonoBehaviour,  IDragHandler, IEndDragHandler
         chees1.transform.SetAsLastSibling();
         minigamepopup.SetActive(false);
         grid3.transform.SetAsLastSibling();
-        Vector3 vector3 = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
-        vector3.z = 500;
-        transform.position = Camera.main.ScreenToWorldPoint(vector3);
+        Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
+        mousePos.z = 500;
+        transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         pointer2.SetActive(false);
         pointer2.transform.SetAsLastSibling();
     }

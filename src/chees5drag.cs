@@ -40,11 +40,11 @@ public class chees5drag : MonoBehaviour,  IDragHandler, IEndDragHandler
         popup.SetActive(false);
         grid3.transform.SetAsLastSibling();
         chees5.transform.SetAsLastSibling();
-        Vector3 vector3 = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
+        Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
         // 500 is the depth from the camera used to turn the pointer position into a world position
         // on the canvas plane.
-        vector3.z = 500;
-        transform.position = Camera.main.ScreenToWorldPoint(vector3);
+        mousePos.z = 500;
+        transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         pointer2.SetActive(false);
         minigamepopup.SetActive(false);
     }

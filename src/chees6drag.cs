@@ -40,11 +40,11 @@ public class chees6drag : MonoBehaviour,  IDragHandler, IEndDragHandler
         popup.SetActive(false);
         grid3.transform.SetAsLastSibling();
         chees6.transform.SetAsLastSibling();
-        Vector3 vector3 = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
-        vector3.z = 500;
+        Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y);
+        mousePos.z = 500;
         // The z of 500 set above gives ScreenToWorldPoint its depth; without it the piece would
         // land on the camera.
-        transform.position = Camera.main.ScreenToWorldPoint(vector3);
+        transform.position = Camera.main.ScreenToWorldPoint(mousePos);
         pointer2.SetActive(false);
         minigamepopup.SetActive(false);
     }

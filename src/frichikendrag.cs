@@ -20,9 +20,9 @@ public class frichikendrag : MonoBehaviour, IDragHandler,IEndDragHandler {
 	/// lock4 and hides powerbutton4.
 	/// </summary>
 	public void OnDrag(PointerEventData EventData){
-		Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y);
-		v3.z = 950f;
-		transform.position = Camera.main.ScreenToWorldPoint(v3);
+		Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y);
+		mousePos.z = 950f;
+		transform.position = Camera.main.ScreenToWorldPoint(mousePos);
 		chiken2.SetActive (false);
 		chikenpointer.SetActive (false);
 		if (particles.isPlaying) {

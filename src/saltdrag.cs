@@ -32,10 +32,10 @@ public class saltdrag : MonoBehaviour, IDragHandler,IEndDragHandler {
 	}
 	public void OnDrag(PointerEventData EventData){
 		salt1.GetComponent<Animator> ().enabled = false;
-		Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y);
+		Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y);
 		// z = 950 sets how far in front of the camera ScreenToWorldPoint places the dragged item.
-		v3.z = 950f;
-		transform.position = Camera.main.ScreenToWorldPoint(v3);
+		mousePos.z = 950f;
+		transform.position = Camera.main.ScreenToWorldPoint(mousePos);
 		saltpointer.SetActive (false);
 	}
 	public void OnEndDrag(PointerEventData EventData){
