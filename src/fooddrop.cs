@@ -33,14 +33,14 @@ while (!ApplicatorListener.stop)
 {
        // The upper bound is exclusive, so indexes 0 to 13 are used; food needs at least 14
        // entries.
-       int randJOb = Random.Range(0, 14);
+       int randIndex = Random.Range(0, 14);
 	Vector3 spawnposition = new Vector3 (Random.Range (spawnValues.x, spawnValues2.x), 0, 0);
 
-	   GameObject temp = Instantiate (food[randJOb],spawnposition + transform.TransformPoint (0f, 0f, 0f), gameObject.transform.rotation);
+	   GameObject spawned = Instantiate (food[randIndex],spawnposition + transform.TransformPoint (0f, 0f, 0f), gameObject.transform.rotation);
 	   	   // The food goes under the UI folder and its scale is set to 1 so the parent does not
 	   	   // resize it.
-	   	   temp.transform.SetParent(folder.gameObject.transform);
-	   temp.GetComponent<RectTransform> ().localScale=new Vector3(1, 1, 1);
+	   	   spawned.transform.SetParent(folder.transform);
+	   spawned.GetComponent<RectTransform> ().localScale=new Vector3(1, 1, 1);
 
 	    yield return new WaitForSeconds (spawnwait);
 	   }
