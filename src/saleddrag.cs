@@ -81,8 +81,7 @@ public class saleddrag : MonoBehaviour,IDragHandler, IEndDragHandler
 
             saled2.transform.SetAsLastSibling();
 
-            // Shared value read through cucumberdrag. In these files 2 means onion, 3 salad and 4
-            // tomato.
+            // Shared value read through cucumberdrag: 1 means cucumber, 2 onion, 3 salad and 4 tomato.
             cucumberdrag.vegetableactive = 3;
 
             // Called by name after 0.5 s to re-enable and reposition the object just deactivated.

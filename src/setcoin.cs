@@ -4,7 +4,7 @@ public class setcoin : MonoBehaviour {
 
 	public Text cointext;
 	/// <summary>
-	/// This field is never read in the shown code; the text displays coincontroller.coinAmount.
+	/// Never read; the text displays coincontroller.coinAmount.
 	/// </summary>
 	public static int coinAmount;
 	// Use this for initialization
