@@ -5,10 +5,11 @@ using static Scene;
 
 public class MiniGameTests
 {
-    /// <summary>A running copy of the example's food-catch prefab, its spawner set before it starts.</summary>
+    /// <summary>A running copy of the example's food-catch prefab, its spawner seeded and set before it starts.</summary>
     static fooddrop FoodCatch(int startWait, float spawnWait)
     {
         New();
+        Random.InitState(7);
         ApplicatorListener.stop = false;
         Object.Instantiate(Program.FoodCatch(), new Vector3(0, 0, 0), Quaternion.identity);
         var spawner = GameObject.Find("spawner").GetComponent<fooddrop>();
