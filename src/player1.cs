@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class player1 : MonoBehaviour
 {
     public static int coinsCounter;
-	private Rigidbody2D  Rg;
+	private Rigidbody2D  rigidBody;
     public  float speed; 
 	public Text coinsText;
 	public static int blackhit;
@@ -24,7 +24,7 @@ public class player1 : MonoBehaviour
     void Start()
     {
 				Screen.SetResolution(640, 960, true);
-        Rg = GetComponent<Rigidbody2D>();
+        rigidBody = GetComponent<Rigidbody2D>();
 		hit = 0;
 		coinsCounter = 0;
 		blackhit = 0; 
